@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using TorroMex.Rentera.Rc.Core.Core;
 using TorroMex.Rentera.Rc.Core.Ext;
 using TorroMex.Rentera.Rc.Core.Helpers;
 using TorroMex.Rentera.Rc.Core.Model;

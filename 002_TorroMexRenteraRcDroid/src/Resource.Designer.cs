@@ -19,7 +19,10 @@ namespace TorroMex.Rentera.Rc.Droid {
 			// aapt resource value: 0x7f040000
 			public const int fade = 2130968576;
 			
-			static Animation()
+						// aapt resource value: 0x7f040001
+			public const int Animation_Pulse = 2130968577;
+			
+static Animation()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -136,7 +139,28 @@ namespace TorroMex.Rentera.Rc.Droid {
 			// aapt resource value: 0x7f020011
 			public const int textlines = 2130837521;
 			
-			static Drawable()
+						// aapt resource value: 0x7f020012
+			public const int button_cancel = 2130837522;
+			
+			// aapt resource value: 0x7f020013
+			public const int button_check = 2130837523;
+			
+			// aapt resource value: 0x7f020014
+			public const int camera_orange = 2130837524;
+			
+			// aapt resource value: 0x7f020015
+			public const int close = 2130837525;
+			
+			// aapt resource value: 0x7f020016
+			public const int Logo_badge = 2130837526;
+			
+			// aapt resource value: 0x7f020017
+			public const int social_badge = 2130837527;
+			
+			// aapt resource value: 0x7f020018
+			public const int upload_icon = 2130837528;
+			
+static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -413,7 +437,145 @@ namespace TorroMex.Rentera.Rc.Droid {
 			// aapt resource value: 0x7f070028
 			public const int txtUpload = 2131230760;
 			
-			static Id()
+						// aapt resource value: 0x7f080058
+			public const int btn1_text = 2131230808;
+			
+			// aapt resource value: 0x7f080059
+			public const int btn2_text = 2131230809;
+			
+			// aapt resource value: 0x7f08005a
+			public const int btn_cancel = 2131230810;
+			
+			// aapt resource value: 0x7f08005b
+			public const int btn_submit = 2131230811;
+			
+			// aapt resource value: 0x7f08005c
+			public const int btnLibrary = 2131230812;
+			
+			// aapt resource value: 0x7f08005d
+			public const int btnPicture = 2131230813;
+			
+			// aapt resource value: 0x7f08005e
+			public const int ButtonLogin = 2131230814;
+			
+			// aapt resource value: 0x7f08005f
+			public const int ButtonLoginText = 2131230815;
+			
+			// aapt resource value: 0x7f080060
+			public const int challengeCloseButton = 2131230816;
+			
+			// aapt resource value: 0x7f080061
+			public const int fc_base = 2131230817;
+			
+			// aapt resource value: 0x7f080062
+			public const int hButton = 2131230818;
+			
+			// aapt resource value: 0x7f080063
+			public const int HeaderText = 2131230819;
+			
+			// aapt resource value: 0x7f080064
+			public const int icon1 = 2131230820;
+			
+			// aapt resource value: 0x7f080065
+			public const int icon2 = 2131230821;
+			
+			// aapt resource value: 0x7f080066
+			public const int ImageLogoBadge = 2131230822;
+			
+			// aapt resource value: 0x7f080067
+			public const int layout_menu_challenges = 2131230823;
+			
+			// aapt resource value: 0x7f080068
+			public const int layout_menu_howtowin = 2131230824;
+			
+			// aapt resource value: 0x7f080069
+			public const int layout_menu_profile = 2131230825;
+			
+			// aapt resource value: 0x7f08006a
+			public const int layout_menu_settings = 2131230826;
+			
+			// aapt resource value: 0x7f08006b
+			public const int layout_menu_standings = 2131230827;
+			
+			// aapt resource value: 0x7f08006c
+			public const int layout_menu_thebike = 2131230828;
+			
+			// aapt resource value: 0x7f08006d
+			public const int layoutMiscAbout = 2131230829;
+			
+			// aapt resource value: 0x7f08006e
+			public const int lbl_number = 2131230830;
+			
+			// aapt resource value: 0x7f08006f
+			public const int lbl_subtitle = 2131230831;
+			
+			// aapt resource value: 0x7f080070
+			public const int lbl_title = 2131230832;
+			
+			// aapt resource value: 0x7f080071
+			public const int LegalText = 2131230833;
+			
+			// aapt resource value: 0x7f080072
+			public const int mainLayout = 2131230834;
+			
+			// aapt resource value: 0x7f080073
+			public const int preview_image = 2131230835;
+			
+			// aapt resource value: 0x7f080074
+			public const int RelativeContent = 2131230836;
+			
+			// aapt resource value: 0x7f080075
+			public const int SubheaderText = 2131230837;
+			
+			// aapt resource value: 0x7f080076
+			public const int template_title = 2131230838;
+			
+			// aapt resource value: 0x7f080077
+			public const int txt_menu_challenges = 2131230839;
+			
+			// aapt resource value: 0x7f080078
+			public const int txt_menu_howtowin = 2131230840;
+			
+			// aapt resource value: 0x7f080079
+			public const int txt_menu_profile = 2131230841;
+			
+			// aapt resource value: 0x7f08007a
+			public const int txt_menu_settings = 2131230842;
+			
+			// aapt resource value: 0x7f08007b
+			public const int txt_menu_standings = 2131230843;
+			
+			// aapt resource value: 0x7f08007c
+			public const int txt_menu_thebike = 2131230844;
+			
+			// aapt resource value: 0x7f08007d
+			public const int txtFacebookHeading = 2131230845;
+			
+			// aapt resource value: 0x7f08007e
+			public const int txtFacebookLoggedInLabel = 2131230846;
+			
+			// aapt resource value: 0x7f08007f
+			public const int txtGeneralHeading = 2131230847;
+			
+			// aapt resource value: 0x7f080080
+			public const int txtGeneralLanguage = 2131230848;
+			
+			// aapt resource value: 0x7f080081
+			public const int txtMiscAbout = 2131230849;
+			
+			// aapt resource value: 0x7f080082
+			public const int txtMiscAppVersion = 2131230850;
+			
+			// aapt resource value: 0x7f080083
+			public const int txtMiscHeading = 2131230851;
+			
+			// aapt resource value: 0x7f080084
+			public const int uploadContent = 2131230852;
+			
+			// aapt resource value: 0x7f080085
+			public const int WebView = 2131230853;
+			
+static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -486,7 +648,34 @@ namespace TorroMex.Rentera.Rc.Droid {
 			// aapt resource value: 0x7f030013
 			public const int Wrap_Web = 2130903059;
 			
-			static Layout()
+						// aapt resource value: 0x7f030014
+			public const int EnterAuth = 2130903060;
+			
+			// aapt resource value: 0x7f030015
+			public const int EnterLegal = 2130903061;
+			
+			// aapt resource value: 0x7f030016
+			public const int EnterReview = 2130903062;
+			
+			// aapt resource value: 0x7f030017
+			public const int EnterThankyou = 2130903063;
+			
+			// aapt resource value: 0x7f030018
+			public const int EnterUpload = 2130903064;
+			
+			// aapt resource value: 0x7f030019
+			public const int EnterView = 2130903065;
+			
+			// aapt resource value: 0x7f03001a
+			public const int PageWebView = 2130903066;
+			
+			// aapt resource value: 0x7f03001b
+			public const int SettingsLayout = 2130903067;
+			
+			// aapt resource value: 0x7f03001c
+			public const int SimpleTextSpinnerItem = 2130903068;
+			
+static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -96,9 +96,9 @@ namespace TorroMex.Rentera.Rc.Droid
             string tMiscVersion = _contentManager.Get("MISC-VERSION", "SETTINGS", "Version");
             
 
-            string tAreYouSure = _contentManager.Get(Rc.Core.Manager.ContentPreselection.GENERAL_ARE_YOU_SURE, "Are you sure?");
-            string tFailedToLogin = _contentManager.Get (Rc.Core.Manager.ContentPreselection.FACEBOOK_FAILED_TO_LOGIN, "Failed to login");
-            string tFailedToLogout = _contentManager.Get (Rc.Core.Manager.ContentPreselection.FACEBOOK_FAILED_TO_LOGOUT, "Failed to logout");
+            string tAreYouSure = _contentManager.Get(Rc.Core.Manager.ContentPreselection.AreYouSure, "Are you sure?");
+            string tFailedToLogin = _contentManager.Get (Rc.Core.Manager.ContentPreselection.FailedToLogin, "Failed to login");
+            string tFailedToLogout = _contentManager.Get (Rc.Core.Manager.ContentPreselection.FaliedToLogout, "Failed to logout");
 
             
             // Handles

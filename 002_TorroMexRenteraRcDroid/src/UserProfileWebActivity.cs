@@ -16,6 +16,7 @@ using TorroMex.Rentera.Rc.Core.Manager;
 using TorroMex.Rentera.Rc.Core.Helpers;
 using Android.OS;
 using TorroMex.Rentera.Rc.Droid.Services;
+using ContentManager = TorroMex.Rentera.Rc.Droid.Manager.ContentManager;
 
 namespace TorroMex.Rentera.Rc.Droid
 {

@@ -71,6 +71,7 @@ namespace TorroMex.Rentera.Rc.Core.Manager
     {
         AreYouSure,
         FailedToLogin,
-        FaliedToLogout
+        FaliedToLogout,
+        ErrorCommon
     }
 }

@@ -21,6 +21,7 @@ using TorroMex.Rentera.Rc.Droid.Services;
 using Xamarin.Auth;
 using Xamarin.Social;
 using Environment = System.Environment;
+using SettingsManager = TorroMex.Rentera.Rc.Droid.Business.Manager.SettingsManager;
 
 #endregion
 

@@ -9,6 +9,7 @@ using TorroMex.Rentera.Rc.Core.Manager;
 using TorroMex.Rentera.Rc.Droid.Business.Manager;
 using TorroMex.Rentera.Rc.Droid.Helpers;
 using Environment = System.Environment;
+using SettingsManager = TorroMex.Rentera.Rc.Droid.Business.Manager.SettingsManager;
 
 #endregion
 

@@ -1,0 +1,271 @@
+// Stand-in for the Android host (the device's runtime): the main thread with its message queue,
+// the activity back stack, outside screens, dialogs, resources and assets of the app, and what a
+// driver (the launcher or a test) needs to tap, answer and read a screen.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics.Metrics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Webkit;
+using Android.Widget;
+
+namespace Android.Runtime
+{
+	/// <summary>A screen of another app, opened by an intent that names no activity of this app.</summary>
+	public class OutsideScreen
+	{
+		public Intent Intent;
+		public Activity Caller;
+		public int RequestCode;
+	}
+
+	public sealed class AndroidHost : SynchronizationContext
+	{
+		static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
+		public static AndroidHost Current { get; private set; }
+
+		readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
+		readonly Thread _thread;
+		readonly MeterListener _http = new MeterListener();
+		long _activeHttp, _lastWork = Environment.TickCount64;
+
+		public Assembly App { get; }
+		public string AppDir { get; }
+		public string DataDir { get; }
+		public string PackageName { get; }
+		public string VersionName { get; }
+		public bool Online { get; set; } = true;
+		public List<Activity> Stack { get; } = new List<Activity>();
+		public List<Dialog> Dialogs { get; } = new List<Dialog>();
+		public List<string> Crashes { get; } = new List<string>();
+		public OutsideScreen Outside { get; private set; }
+		public string LastToast { get; internal set; }
+		public Activity Top => Stack.LastOrDefault();
+
+		public AndroidHost(Assembly app, string dataDir)
+		{
+			Current = this;
+			App = app;
+			AppDir = Path.GetDirectoryName(app.Location);
+			DataDir = Path.GetFullPath(dataDir);
+			Directory.CreateDirectory(DataDir);
+			// System.Environment's Personal folder on Linux follows XDG_DOCUMENTS_DIR.
+			Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataDir);
+			var manifest = XDocument.Load(Path.Combine(AppDir, "Properties", "AndroidManifest.xml")).Root;
+			PackageName = (string)manifest.Attribute("package");
+			VersionName = (string)manifest.Attribute(A + "versionName");
+			_http.InstrumentPublished = (i, l) => { if (i.Name == "http.client.active_requests") l.EnableMeasurementEvents(i); };
+			_http.SetMeasurementEventCallback<long>((i, v, t, s) => { Interlocked.Add(ref _activeHttp, v); Touch(); });
+			_http.Start();
+			_thread = new Thread(Loop) { IsBackground = true, Name = "main" };
+			_thread.Start();
+		}
+
+		void Touch() => Interlocked.Exchange(ref _lastWork, Environment.TickCount64);
+
+		void Loop()
+		{
+			SetSynchronizationContext(this);
+			foreach (var action in _queue.GetConsumingEnumerable())
+			{
+				try { action(); }
+				catch (Exception e) { Crash(e); }
+				Touch();
+			}
+		}
+
+		/// <summary>An exception that escapes on the main thread is a crash, as on a device.</summary>
+		void Crash(Exception e)
+		{
+			Crashes.Add(e.ToString());
+			Console.Error.WriteLine("CRASH: " + e);
+			AndroidEnvironment.Raise(e);
+		}
+
+		public bool IsMainThread => Thread.CurrentThread == _thread;
+		public override void Post(SendOrPostCallback d, object state) { Touch(); _queue.Add(() => d(state)); }
+		public override void Send(SendOrPostCallback d, object state) => Run(() => d(state));
+		public override SynchronizationContext CreateCopy() => this;
+
+		/// <summary>Runs the action on the main thread: at once when already there, else queued.</summary>
+		public void RunOnMain(Action action)
+		{
+			if (IsMainThread) action();
+			else Post(_ => action(), null);
+		}
+
+		/// <summary>For the driver: runs the action on the main thread and waits for it.</summary>
+		public void Run(Action action)
+		{
+			if (IsMainThread) { action(); return; }
+			var done = new ManualResetEventSlim();
+			Post(_ => { try { action(); } finally { done.Set(); } }, null);
+			done.Wait();
+		}
+
+		/// <summary>Waits until the main thread has had nothing to do, and no request was open, for a while.</summary>
+		public void WaitIdle(int quietMs = 250, int timeoutMs = 30000)
+		{
+			var end = Environment.TickCount64 + timeoutMs;
+			while (Environment.TickCount64 < end)
+			{
+				if (_queue.Count == 0 && Interlocked.Read(ref _activeHttp) == 0
+					&& Environment.TickCount64 - Interlocked.Read(ref _lastWork) >= quietMs)
+					return;
+				Thread.Sleep(20);
+			}
+		}
+
+		public void Launch()
+		{
+			var launcher = App.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+			Run(() => StartActivity(null, new Intent(null, launcher), -1));
+		}
+
+		internal void StartActivity(Activity caller, Intent intent, int requestCode)
+		{
+			RunOnMain(() =>
+			{
+				var type = intent.Component == null ? null : App.GetType(intent.Component.ClassName);
+				if (type == null)
+				{
+					Outside = new OutsideScreen { Intent = intent, Caller = caller, RequestCode = requestCode };
+					return;
+				}
+				var activity = (Activity)Activator.CreateInstance(type);
+				activity.Intent = intent;
+				if (Top != null && Top.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
+					Stack.Remove(Top);
+				Stack.Add(activity);
+				activity.PerformCreate();
+			});
+		}
+
+		internal void Finish(Activity activity) => RunOnMain(() => Stack.Remove(activity));
+
+		/// <summary>Answers the open outside screen whose action starts with kind; "cancel" cancels it.</summary>
+		public void Answer(string kind, string answer)
+		{
+			var screen = Outside;
+			if (screen == null || !screen.Intent.Action.StartsWith(kind))
+				throw new InvalidOperationException($"no {kind} screen is open");
+			Run(() =>
+			{
+				Outside = null;
+				var data = screen.Intent.Answer?.Invoke(answer);
+				if (screen.RequestCode >= 0 && screen.Caller != null)
+					screen.Caller.PerformResult(screen.RequestCode, data == null ? Result.Canceled : Result.Ok, data);
+			});
+		}
+
+		/// <summary>The back key: closes an outside screen, else goes to the top activity.</summary>
+		public void Back()
+		{
+			if (Outside != null) { Answer(Outside.Intent.Action, "cancel"); return; }
+			Run(() => Top?.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back)));
+		}
+
+		/// <summary>Presses a button of the newest dialog that has it.</summary>
+		public void Press(string button)
+		{
+			var dialog = Dialogs.OfType<AlertDialog>().LastOrDefault(d => d.Button(button) != null)
+				?? throw new InvalidOperationException($"no dialog has a {button} button");
+			Run(() => dialog.Press(button));
+		}
+
+		/// <summary>A tap: a view with no click handler passes it to its parent.</summary>
+		public void Tap(string idName) => Run(() =>
+		{
+			if (!View(idName).PerformTap()) throw new InvalidOperationException($"{idName} takes no tap");
+		});
+
+		public View View(string idName) => Top.Root?.Find(ResourceValue("Id", idName))
+			?? throw new InvalidOperationException($"no view {idName} on {Top.GetType().Name}");
+
+		/// <summary>The page's script calls a method of an object it was given, by its exported name.</summary>
+		public void Script(string objectName, string method, params object[] args) => Run(() =>
+		{
+			var target = ((WebView)Top.Root.All().First(v => v is WebView)).Interfaces[objectName];
+			target.GetType().GetMethods().First(m => m.GetCustomAttribute<Java.Interop.ExportAttribute>()?.Name == method).Invoke(target, args);
+		});
+
+		// Resources: the app's Resource class gives each name its value.
+		Type ResourceClass(string kind) => App.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType(kind) != null).GetNestedType(kind);
+
+		public int ResourceValue(string kind, string name) =>
+			(int)(ResourceClass(kind).GetField(name)?.GetValue(null) ?? throw new InvalidOperationException($"no Resource.{kind}.{name}"));
+
+		public string ResourceName(string kind, int value) =>
+			ResourceClass(kind).GetFields().FirstOrDefault(f => f.GetValue(null) is int v && v == value)?.Name;
+
+		/// <summary>The file of a resource, which must exist, as on a device.</summary>
+		public string ResourceFile(string kind, string folder, int value, string extension)
+		{
+			var name = ResourceName(kind, value) ?? throw new InvalidOperationException($"no Resource.{kind} with value {value}");
+			var path = Path.Combine(AppDir, "Resources", folder, name + extension);
+			if (!File.Exists(path)) throw new FileNotFoundException($"resource {folder}/{name} is missing", path);
+			return path;
+		}
+
+		public string AssetPath(string path)
+		{
+			var full = Path.Combine(AppDir, "Assets", path);
+			if (!File.Exists(full)) throw new FileNotFoundException($"asset {path} is missing", full);
+			return full;
+		}
+
+		internal View Inflate(Context context, int layoutId) =>
+			Build(context, XDocument.Load(ResourceFile("Layout", "layout", layoutId, ".axml")).Root);
+
+		View Build(Context context, XElement element)
+		{
+			if (element.Name.LocalName == "include")
+				return Inflate(context, ResourceValue("Layout", ((string)element.Attribute("layout")).Split('/')[1]));
+			var name = element.Name.LocalName;
+			var type = name.Contains('.') ? App.GetType(name) : typeof(View).Assembly.GetTypes().FirstOrDefault(t => t.Name == name && typeof(View).IsAssignableFrom(t));
+			if (type == null) throw new InvalidOperationException($"no view class {name}");
+			var withAttributes = type.GetConstructor(new[] { typeof(Context), typeof(Android.Util.IAttributeSet) });
+			var view = (View)(withAttributes != null ? withAttributes.Invoke(new object[] { context, null }) : Activator.CreateInstance(type, context));
+			var id = (string)element.Attribute(A + "id");
+			if (id != null) view.Id = ResourceValue("Id", id.Split('/')[1]);
+			if (view is TextView text) text.Text = (string)element.Attribute(A + "text");
+			foreach (var child in element.Elements())
+				((ViewGroup)view).AddView(Build(context, child));
+			return view;
+		}
+
+		/// <summary>The screen as text: the top activity's visible views, dialogs, toast, outside screen and crashes.</summary>
+		public string Describe()
+		{
+			var sb = new StringBuilder();
+			Run(() =>
+			{
+				sb.AppendLine("== " + (Top?.GetType().FullName ?? "(no activity)"));
+				if (Top?.Root != null) Describe(Top.Root, sb, "  ");
+				foreach (var d in Dialogs) sb.AppendLine("dialog: " + d);
+				if (LastToast != null) sb.AppendLine("toast: " + LastToast);
+				if (Outside != null) sb.AppendLine($"outside screen: {Outside.Intent.Action} {Outside.Intent.Data}");
+				foreach (var c in Crashes) sb.AppendLine("crash: " + c);
+			});
+			return sb.ToString();
+		}
+
+		void Describe(View view, StringBuilder sb, string indent)
+		{
+			if (view.Visibility != ViewStates.Visible) return;
+			var line = view.ToString();
+			var id = view.Id == 0 ? null : ResourceName("Id", view.Id);
+			if (id != null || line.Length > 0) sb.AppendLine(indent + (id ?? view.GetType().Name) + line);
+			if (view is ViewGroup group)
+				foreach (var child in group.Children) Describe(child, sb, indent + "  ");
+		}
+	}
+}
