@@ -35,7 +35,8 @@ namespace Android.Runtime
 		readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
 		readonly Thread _thread;
 		readonly MeterListener _http = new MeterListener();
-		long _activeHttp, _lastWork = Environment.TickCount64;
+		long _activeHttp, _asyncVoids, _lastWork = Environment.TickCount64;
+		int _shownCrashes;
 
 		public Assembly App { get; }
 		public string AppDir { get; }
@@ -65,6 +66,8 @@ namespace Android.Runtime
 			_http.InstrumentPublished = (i, l) => { if (i.Name == "http.client.active_requests") l.EnableMeasurementEvents(i); };
 			_http.SetMeasurementEventCallback<long>((i, v, t, s) => { Interlocked.Add(ref _activeHttp, v); Touch(); });
 			_http.Start();
+			// Like a device, the pool does not make the app wait for threads.
+			ThreadPool.SetMinThreads(32, 32);
 			_thread = new Thread(Loop) { IsBackground = true, Name = "main" };
 			_thread.Start();
 		}
@@ -85,7 +88,7 @@ namespace Android.Runtime
 		/// <summary>An exception that escapes on the main thread is a crash, as on a device.</summary>
 		void Crash(Exception e)
 		{
-			Crashes.Add(e.ToString());
+			Crashes.Add($"{e.GetBaseException().GetType().Name}: {e.GetBaseException().Message}");
 			Console.Error.WriteLine("CRASH: " + e);
 			AndroidEnvironment.Raise(e);
 		}
@@ -94,6 +97,8 @@ namespace Android.Runtime
 		public override void Post(SendOrPostCallback d, object state) { Touch(); _queue.Add(() => d(state)); }
 		public override void Send(SendOrPostCallback d, object state) => Run(() => d(state));
 		public override SynchronizationContext CreateCopy() => this;
+		public override void OperationStarted() => Interlocked.Increment(ref _asyncVoids);
+		public override void OperationCompleted() { Interlocked.Decrement(ref _asyncVoids); Touch(); }
 
 		/// <summary>Runs the action on the main thread: at once when already there, else queued.</summary>
 		public void RunOnMain(Action action)
@@ -111,13 +116,15 @@ namespace Android.Runtime
 			done.Wait();
 		}
 
-		/// <summary>Waits until the main thread has had nothing to do, and no request was open, for a while.</summary>
-		public void WaitIdle(int quietMs = 250, int timeoutMs = 30000)
+		/// <summary>Waits until the main thread has had nothing to do for a while, with no request open
+		/// and no async void method running unless it waits for the user (a dialog or an outside screen).</summary>
+		public void WaitIdle(int quietMs = 100, int timeoutMs = 30000)
 		{
 			var end = Environment.TickCount64 + timeoutMs;
 			while (Environment.TickCount64 < end)
 			{
 				if (_queue.Count == 0 && Interlocked.Read(ref _activeHttp) == 0
+					&& (Interlocked.Read(ref _asyncVoids) == 0 || Dialogs.Count > 0 || Outside != null)
 					&& Environment.TickCount64 - Interlocked.Read(ref _lastWork) >= quietMs)
 					return;
 				Thread.Sleep(20);
@@ -181,21 +188,46 @@ namespace Android.Runtime
 			Run(() => dialog.Press(button));
 		}
 
-		/// <summary>A tap: a view with no click handler passes it to its parent.</summary>
+		/// <summary>A tap on a shown view: a view with no click handler passes it to its parent.</summary>
 		public void Tap(string idName) => Run(() =>
 		{
-			if (!View(idName).PerformTap()) throw new InvalidOperationException($"{idName} takes no tap");
+			var view = View(idName);
+			for (var v = view; v != null; v = v.Parent)
+				if (v.Visibility != ViewStates.Visible) throw new InvalidOperationException($"{idName} is not shown");
+			if (!view.PerformTap()) throw new InvalidOperationException($"{idName} takes no tap");
 		});
 
-		public View View(string idName) => Top.Root?.Find(ResourceValue("Id", idName))
-			?? throw new InvalidOperationException($"no view {idName} on {Top.GetType().Name}");
+		public View View(string idName) => Top?.Root?.Find(ResourceValue("Id", idName))
+			?? throw new InvalidOperationException($"no view {idName} on {Top?.GetType().Name}");
+
+		public WebView Web => (WebView)Top?.Root?.All().FirstOrDefault(v => v is WebView) ?? throw new InvalidOperationException("no web view");
 
 		/// <summary>The page's script calls a method of an object it was given, by its exported name.</summary>
 		public void Script(string objectName, string method, params object[] args) => Run(() =>
 		{
-			var target = ((WebView)Top.Root.All().First(v => v is WebView)).Interfaces[objectName];
-			target.GetType().GetMethods().First(m => m.GetCustomAttribute<Java.Interop.ExportAttribute>()?.Name == method).Invoke(target, args);
+			var target = Web.Interfaces[objectName];
+			target.GetType().GetMethods().First(m => m.GetCustomAttribute<Java.Interop.ExportAttribute>()?.Name == method).Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
 		});
+
+		/// <summary>One of the launcher's typed commands (see the README).</summary>
+		public void Command(string line)
+		{
+			var w = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+			string Arg(int i) => w.Length > i ? w[i] : throw new ArgumentException($"{w[0]} needs {i} argument(s)");
+			switch (w[0])
+			{
+				case "tap": Tap(Arg(1)); break;
+				case "select": Run(() => ((Spinner)View(Arg(1))).SetSelection(int.Parse(Arg(2)))); break;
+				case "page": Script("External", "notify", Arg(1)); break;
+				case "link": Run(() => Web.LoadUrl(Arg(1))); break;
+				case "signin": case "media": case "share": Answer(w[0], Arg(1)); break;
+				case "dialog": Press(Arg(1)); break;
+				case "back": Back(); break;
+				case "offline": Online = false; break;
+				case "online": Online = true; break;
+				default: throw new ArgumentException($"unknown command {w[0]}");
+			}
+		}
 
 		// Resources: the app's Resource class gives each name its value.
 		Type ResourceClass(string kind) => App.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType(kind) != null).GetNestedType(kind);
@@ -242,7 +274,7 @@ namespace Android.Runtime
 			return view;
 		}
 
-		/// <summary>The screen as text: the top activity's visible views, dialogs, toast, outside screen and crashes.</summary>
+		/// <summary>The screen as text: the top activity's visible views, dialogs, toast, outside screen and new crashes.</summary>
 		public string Describe()
 		{
 			var sb = new StringBuilder();
@@ -253,7 +285,8 @@ namespace Android.Runtime
 				foreach (var d in Dialogs) sb.AppendLine("dialog: " + d);
 				if (LastToast != null) sb.AppendLine("toast: " + LastToast);
 				if (Outside != null) sb.AppendLine($"outside screen: {Outside.Intent.Action} {Outside.Intent.Data}");
-				foreach (var c in Crashes) sb.AppendLine("crash: " + c);
+				foreach (var c in Crashes.Skip(_shownCrashes)) sb.AppendLine("crash: " + c);
+				_shownCrashes = Crashes.Count;
 			});
 			return sb.ToString();
 		}
