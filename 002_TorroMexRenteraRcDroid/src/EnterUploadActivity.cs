@@ -33,7 +33,7 @@ namespace TorroMex.Rentera.Rc.Droid
 		{
 			base.OnCreate(savedInstanceState);
 			// Called after base.OnCreate, since it reads _challenge, _contentManager and
-			// _thumbnailMediaPath from the base screen.
+			// _mediaPath from the base screen.
 			StartUpload();
 		}
 		internal override void InitDialog()
@@ -73,7 +73,7 @@ namespace TorroMex.Rentera.Rc.Droid
 			// Falls back to "entry " plus the current time in invariant format when the challenge
 			// has no FACEBOOK text.
 			var entryMessage = $"{_contentManager.Get("FACEBOOK", $"CHALLENGE.{_challenge.Id}", $"entry {DateTime.Now.ToString(CultureInfo.InvariantCulture)}")}";
-			var entryId = await _appManager.UploadChallengeEntryAsync(_challenge.Id, _thumbnailMediaPath, entryMessage, _uploadCancellationToken.Token);
+			var entryId = await _appManager.UploadChallengeEntryAsync(_challenge.Id, _mediaPath, entryMessage, _uploadCancellationToken.Token);
 
 			switch (entryId)
 			{

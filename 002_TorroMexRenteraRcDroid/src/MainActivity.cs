@@ -56,9 +56,10 @@ namespace TorroMex.Rentera.Rc.Droid
         
         
         /// <summary>
-        /// Always opens the challenges screen and checks nothing first.
+        /// Syncs the content with the campaign API first, then opens the challenges screen.
         /// </summary>
         async void CheckForUpdates() {
+            await _contentManager.PullLatestAsync();
             Intent intent = new Intent(this, typeof(ChallengesWebActivity));
             intent.SetFlags(ActivityFlags.ClearTop);
             intent.SetFlags(ActivityFlags.ClearTask);

@@ -189,7 +189,7 @@ namespace TorroMex.Rentera.Rc.Droid.Manager
         {
             Account account = GetDefaultFbAccount();
 
-            var req = SocialAuth.Facebook.CreateRequest("GET", new Uri("https://graph.facebook.com/me"), account);
+            var req = SocialAuth.Facebook.CreateRequest("GET", new Uri(new Uri(AppSettings.FACEBOOK_BASE_URL), "me"), account);
             var accountRequest = req.GetResponseAsync();
             string s = accountRequest.Result.GetResponseText();
 
