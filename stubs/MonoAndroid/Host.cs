@@ -30,7 +30,7 @@ namespace Android.Runtime
 	public sealed class AndroidHost : SynchronizationContext
 	{
 		static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
-		public static AndroidHost Current { get; private set; }
+		public static new AndroidHost Current { get; private set; }
 
 		readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
 		readonly Thread _thread;
