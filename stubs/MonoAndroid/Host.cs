@@ -37,6 +37,7 @@ namespace Android.Runtime
 		readonly MeterListener _http = new MeterListener();
 		long _activeHttp, _asyncVoids, _lastWork = Environment.TickCount64;
 		int _shownCrashes;
+		volatile bool _busy;
 
 		public Assembly App { get; }
 		public string AppDir { get; }
@@ -79,8 +80,10 @@ namespace Android.Runtime
 			SetSynchronizationContext(this);
 			foreach (var action in _queue.GetConsumingEnumerable())
 			{
+				_busy = true;
 				try { action(); }
 				catch (Exception e) { Crash(e); }
+				_busy = false;
 				Touch();
 			}
 		}
@@ -123,7 +126,7 @@ namespace Android.Runtime
 			var end = Environment.TickCount64 + timeoutMs;
 			while (Environment.TickCount64 < end)
 			{
-				if (_queue.Count == 0 && Interlocked.Read(ref _activeHttp) == 0
+				if (_queue.Count == 0 && !_busy && Interlocked.Read(ref _activeHttp) == 0
 					&& (Interlocked.Read(ref _asyncVoids) == 0 || Dialogs.Count > 0 || Outside != null)
 					&& Environment.TickCount64 - Interlocked.Read(ref _lastWork) >= quietMs)
 					return;
