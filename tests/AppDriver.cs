@@ -84,6 +84,7 @@ namespace TorroMexRenteraRc.Tests
         public void Dispose()
         {
             Server.Dispose();
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
             Assert.Empty(Host.Crashes);
         }
     }

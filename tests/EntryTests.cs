@@ -106,7 +106,7 @@ namespace TorroMexRenteraRc.Tests
             using var app = WithStaleList();
             var video = Path.Combine(app.Dir, "clip.mp4");
             File.WriteAllBytes(video, new byte[] { 0, 0, 0, 24, 0x66, 0x74, 0x79, 0x70 });
-            app.Do("tap layout_menu_settings", "tap txtFacebookLogin", "signin tok-ben", "back", "page hybrid:Play", "tap btnPicture");
+            app.Do("page hybrid:EntryVote?Id=1", "signin tok-ben", "page hybrid:Play", "tap btnPicture");
             Assert.Equal("media camera video", app.Host.Outside.Intent.Action);
             app.Do("media " + video);
             Assert.Equal("bitmap 512x384", ((ImageView)app.Host.View("preview_image")).Image);

@@ -176,10 +176,12 @@ namespace Android.Runtime
 			});
 		}
 
-		/// <summary>The back key: closes an outside screen, else goes to the top activity.</summary>
+		/// <summary>The back key: closes an outside screen, does nothing while one of the app's dialogs
+		/// (none of them cancelable) is open, else goes to the top activity.</summary>
 		public void Back()
 		{
 			if (Outside != null) { Answer(Outside.Intent.Action, "cancel"); return; }
+			if (Dialogs.Count > 0) return;
 			Run(() => Top?.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back)));
 		}
 
