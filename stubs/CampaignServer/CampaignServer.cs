@@ -65,7 +65,7 @@ namespace CampaignServer
 
 		async Task Handle(HttpListenerContext context)
 		{
-			var status = 200;
+			int status;
 			string body;
 			try
 			{
@@ -98,7 +98,7 @@ namespace CampaignServer
 				case "api/user/Login":
 					return (200, (User(data, q["facebookId"], q["accesstoken"]) != null).ToString().ToLower());
 				case "api/vote/vote":
-					return (200, Vote(data, q["facebookid"], q["accesstoken"], q["entryId"]).ToString().ToLower());
+					return (200, Vote(q["facebookid"], q["accesstoken"], q["entryId"]).ToString().ToLower());
 				case "api/challenge/getchallenges":
 					return (200, data["challenges"].ToString());
 				case "api/content/needsync":
@@ -116,11 +116,11 @@ namespace CampaignServer
 		}
 
 		/// <summary>One vote per user and entry, by a known user for an existing entry.</summary>
-		bool Vote(JObject data, string facebookId, string token, string entryId)
+		bool Vote(string facebookId, string token, string entryId)
 		{
 			lock (_lock)
 			{
-				data = Data;
+				var data = Data;
 				var user = User(data, facebookId, token);
 				if (user == null || !int.TryParse(entryId, out var entry) || !data["entries"].Values<int>().Contains(entry)) return false;
 				var votes = (JArray)data["votes"];

@@ -264,7 +264,7 @@ namespace Android.Runtime
 		{
 			if (_updated || AndroidHost.Current == null) return;
 			_updated = true;
-			AndroidHost.Current.App.GetTypes().First(t => t.Name == "Resource" && t.GetMethod("UpdateIdValues") != null).GetMethod("UpdateIdValues").Invoke(null, null);
+			AndroidHost.Current.Resource.GetMethod("UpdateIdValues").Invoke(null, null);
 		}
 	}
 

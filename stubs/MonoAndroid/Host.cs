@@ -235,7 +235,9 @@ namespace Android.Runtime
 		}
 
 		// Resources: the app's Resource class gives each name its value.
-		Type ResourceClass(string kind) => App.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType(kind) != null).GetNestedType(kind);
+		Type _resource;
+		internal Type Resource => _resource ??= App.GetTypes().First(t => t.Name == "Resource" && t.GetMethod("UpdateIdValues") != null);
+		Type ResourceClass(string kind) => Resource.GetNestedType(kind);
 
 		public int ResourceValue(string kind, string name) =>
 			(int)(ResourceClass(kind).GetField(name)?.GetValue(null) ?? throw new InvalidOperationException($"no Resource.{kind}.{name}"));
