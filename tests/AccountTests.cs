@@ -76,6 +76,20 @@ namespace TorroMexRenteraRc.Tests
         }
 
         [Fact]
+        public void SettingsSignInAfterAnEntryRunsOnlyItsOwnHandler()
+        {
+            using var app = new AppDriver();
+            app.Do("page hybrid:Play", "tap btnPicture", "media " + app.Photo("a.jpg", 50, 50), "tap btn_submit", "tap ButtonLogin",
+                "tap ImageLogoBadge", "signin tok-ana", "tap layout_menu_settings", "tap txtFacebookLogout", "dialog Yes", "tap txtFacebookLogin");
+            Assert.Null(app.Dialog);
+            app.Do("signin tok-ana");
+            Assert.Equal("SettingsActivity", app.Screen);
+            Assert.Equal("Ana Torres", app.Text("txtFacebookLoggedIn"));
+            Assert.Null(app.Host.Outside);
+            Assert.Single(app.Server.Data["uploads"]);
+        }
+
+        [Fact]
         public void LaunchSyncSavesTheNewerBundleAndMovesLastSynced()
         {
             using var app = new AppDriver();

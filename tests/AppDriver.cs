@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using Android.Runtime;
 using Android.Widget;
 using Newtonsoft.Json.Linq;
 using SkiaSharp;
-using TorroMex.Rentera.Rc.Droid.Services;
-using Xamarin.Auth;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -28,8 +25,6 @@ namespace TorroMexRenteraRc.Tests
         public AppDriver(Action<JObject> changeServerData = null)
         {
             (Host, Server) = Launcher.Program.Start(Dir);
-            // A new process would start with no sign-in handlers from earlier screens.
-            typeof(OAuth2Authenticator).GetField("Completed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(SocialAuth.FacebookAuth, null);
             ChangeServer(changeServerData);
             Host.Launch();
             Host.WaitIdle();

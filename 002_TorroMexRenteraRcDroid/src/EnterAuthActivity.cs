@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics.CodeAnalysis;
 using Android.App;
 using Android.Content.PM;
@@ -37,10 +38,12 @@ namespace TorroMex.Rentera.Rc.Droid
 
 			InitPreviewImage(Resource.Id.preview_image);
 
-			// Every InitDialog call adds another handler to the shared FacebookAuth; earlier
-			// handlers are not removed.
-			SocialAuth.FacebookAuth.Completed += async (sender, eventArgs) =>
+			// Added to the shared FacebookAuth on each tap of the badge, and removed when it runs,
+			// so the badge can be tapped again after a cancelled sign-in.
+			EventHandler<AuthenticatorCompletedEventArgs> completed = null;
+			completed = async (sender, eventArgs) =>
 			{
+				SocialAuth.FacebookAuth.Completed -= completed;
 				if (eventArgs.IsAuthenticated)
 				{
 					// The account is stored under the service id before LoginFacebook runs.
@@ -60,6 +63,7 @@ namespace TorroMex.Rentera.Rc.Droid
 
 			logoBadge.Click += (sender, args) =>
 			{
+				SocialAuth.FacebookAuth.Completed += completed;
 				StartActivity(SocialAuth.FacebookAuth.GetUI(this));
 			};
 		}

@@ -163,9 +163,11 @@ namespace TorroMex.Rentera.Rc.Droid
 
 		private void LoginToShare (string url)
 		{
-			// A new handler is added on every call and is never removed, so each earlier handler
-			// also runs on a later completion.
-			SocialAuth.FacebookAuth.Completed += async (sender, eventArgs) => {
+			// Added for this sign-in only: the handler removes itself when it runs, so a later
+			// sign-in does not share again.
+			EventHandler<AuthenticatorCompletedEventArgs> completed = null;
+			completed = async (sender, eventArgs) => {
+				SocialAuth.FacebookAuth.Completed -= completed;
 				if (eventArgs.IsAuthenticated) {
 					var accountStore = AccountStore.Create (this);
 					// The account is stored under the Facebook service id before LoginFacebook
@@ -179,6 +181,7 @@ namespace TorroMex.Rentera.Rc.Droid
 					await AppHelper.ShowError (this, "Failed to login, sorry");
 				}
 			};
+			SocialAuth.FacebookAuth.Completed += completed;
 
 			StartActivity (SocialAuth.FacebookAuth.GetUI (this));
 		}

@@ -19,10 +19,10 @@ namespace TorroMex.Rentera.Rc.Droid {
 			// aapt resource value: 0x7f040000
 			public const int fade = 2130968576;
 			
-						// aapt resource value: 0x7f040001
+			// aapt resource value: 0x7f040001
 			public const int Animation_Pulse = 2130968577;
 			
-static Animation()
+			static Animation()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -139,7 +139,7 @@ static Animation()
 			// aapt resource value: 0x7f020011
 			public const int textlines = 2130837521;
 			
-						// aapt resource value: 0x7f020012
+			// aapt resource value: 0x7f020012
 			public const int button_cancel = 2130837522;
 			
 			// aapt resource value: 0x7f020013
@@ -160,7 +160,7 @@ static Animation()
 			// aapt resource value: 0x7f020018
 			public const int upload_icon = 2130837528;
 			
-static Drawable()
+			static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -437,7 +437,7 @@ static Drawable()
 			// aapt resource value: 0x7f070028
 			public const int txtUpload = 2131230760;
 			
-						// aapt resource value: 0x7f080058
+			// aapt resource value: 0x7f080058
 			public const int btn1_text = 2131230808;
 			
 			// aapt resource value: 0x7f080059
@@ -575,7 +575,7 @@ static Drawable()
 			// aapt resource value: 0x7f080085
 			public const int WebView = 2131230853;
 			
-static Id()
+			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -648,7 +648,7 @@ static Id()
 			// aapt resource value: 0x7f030013
 			public const int Wrap_Web = 2130903059;
 			
-						// aapt resource value: 0x7f030014
+			// aapt resource value: 0x7f030014
 			public const int EnterAuth = 2130903060;
 			
 			// aapt resource value: 0x7f030015
@@ -675,7 +675,7 @@ static Id()
 			// aapt resource value: 0x7f03001c
 			public const int SimpleTextSpinnerItem = 2130903068;
 			
-static Layout()
+			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -182,9 +182,11 @@ namespace TorroMex.Rentera.Rc.Droid
             // facebook
             txtFacebookLogin.Click += delegate(object sender, System.EventArgs args) {
                 // Only an authenticated result changes anything; a cancelled or failed auth leaves
-                // the screen as it was.
-                SocialAuth.FacebookAuth.Completed += async (sender2, eventArgs2) =>
+                // the screen as it was. The handler removes itself, so it serves this sign-in only.
+                System.EventHandler<AuthenticatorCompletedEventArgs> completed = null;
+                completed = async (sender2, eventArgs2) =>
                 {
+                    SocialAuth.FacebookAuth.Completed -= completed;
                     if (eventArgs2.IsAuthenticated)
                     {
                         // The account is stored under the Facebook service id before LoginFacebook
@@ -208,30 +210,13 @@ namespace TorroMex.Rentera.Rc.Droid
                         }
                     }
                 };
+                SocialAuth.FacebookAuth.Completed += completed;
 
                 // The auth UI is launched after the Completed handler is attached, so the result
                 // is not missed.
                 this.StartActivity(SocialAuth.FacebookAuth.GetUI(this));
             };
 
-            txtFacebookLogin.Click += async delegate(object sender, System.EventArgs args) {
-                SocialAuth.FacebookAuth.AllowCancel = true;
-
-                // old style activity launch below
-                await _appManager.LoginFacebook().ContinueWith(async x => {
-                    if (x.Result){
-                        txtFacebookLoggedIn.Text = _appManager.FbAccountSummary().Name;
-                        layoutFacebookLoggedIn.Visibility = txtFacebookLogout.Visibility = ViewStates.Visible;
-                        txtFacebookLogin.Visibility = ViewStates.Gone;
-                    }
-                    else
-                    {
-                        await AppHelper.ShowError(this, tFailedToLogin);
-                    }
-                } );
-                
-                this.StartActivityForResult(SocialAuth.FacebookAuth.GetUI(this), 42);
-            };
             txtFacebookLogout.Click += async delegate(object sender, System.EventArgs args) {
                 // Logout needs confirmation; only a result of 1 proceeds, any other answer leaves
                 // the account signed in.

@@ -56,10 +56,12 @@ namespace TorroMex.Rentera.Rc.Droid
 
             else
             {
-                // Subscribed before the sign-in screen starts so its result is caught. Cancelled
-                // or failed authentication does nothing.
-                SocialAuth.FacebookAuth.Completed += async (sender, eventArgs) =>
+                // Subscribed before the sign-in screen starts so its result is caught, and
+                // removed when it runs. Cancelled or failed authentication does nothing.
+                EventHandler<AuthenticatorCompletedEventArgs> completed = null;
+                completed = async (sender, eventArgs) =>
                     {
+                        SocialAuth.FacebookAuth.Completed -= completed;
                         if (eventArgs.IsAuthenticated)
                         {
                             //create account
@@ -76,6 +78,7 @@ namespace TorroMex.Rentera.Rc.Droid
                                 await AppHelper.ShowError(this, _contentManager.Get(ContentPreselection.ErrorCommon, "Failed to login"));
                         }
                     };
+                SocialAuth.FacebookAuth.Completed += completed;
 
                 // Sign-in opens on top of this screen as a separate activity.
                 StartActivity(SocialAuth.FacebookAuth.GetUI(this));
