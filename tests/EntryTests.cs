@@ -88,7 +88,7 @@ namespace TorroMexRenteraRc.Tests
             Assert.Equal("My entry for challenge 3: Dressed up orange", (string)upload["message"]);
             Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes((string)upload["file"]));
             app.Do("tap ButtonLogin");
-            Assert.Equal("ChallengesWebActivity", app.Screen);
+            Assert.Equal("ChallengesWebActivity", Assert.Single(app.Host.Stack).GetType().Name);
         }
 
         [Fact]

@@ -49,6 +49,8 @@ namespace TorroMexRenteraRc.Tests
             Assert.Single(app.Host.Stack);
             app.Do("tap layout_menu_howtowin");
             Assert.Equal("HowToWebActivity", app.Screen);
+            app.Do("tap layout_menu_challenges");
+            Assert.Single(app.Host.Stack);
             app.Do("tap layout_menu_settings");
             Assert.Equal("SettingsActivity", app.Screen);
         }

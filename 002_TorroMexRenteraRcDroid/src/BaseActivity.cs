@@ -101,10 +101,9 @@ namespace TorroMex.Rentera.Rc.Droid
             // activity again.
             if (intent != null && GetType().FullName.ToLower() != intent.Component.ClassName.ToLower())
             {
-                intent.SetFlags(ActivityFlags.ClearTop);
-                // SetFlags replaces the flags, so only NewTask takes effect and ClearTop is
-                // dropped.
-                intent.SetFlags(ActivityFlags.NewTask);
+                // SetFlags replaces the flags, so both are set at once: ClearTop returns to the
+                // screen when it is already in the back stack.
+                intent.SetFlags(ActivityFlags.ClearTop | ActivityFlags.NewTask);
                 StartActivity(intent);
             }
         }

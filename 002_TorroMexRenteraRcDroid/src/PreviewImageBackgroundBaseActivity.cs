@@ -73,9 +73,9 @@ namespace TorroMex.Rentera.Rc.Droid
             intent.PutExtra("challengeId", _challenge.Id);
             intent.PutExtra("mediaPath", _mediaPath);
             intent.PutExtra("thumbnailPath", _thumbnailMediaPath);
-            // This replaces the flags with NewTask only and does not clear the back stack.
+            // ClearTop returns to the screen already in the back stack, finishing the ones above it.
             if (clear)
-                intent.SetFlags(ActivityFlags.NewTask);
+                intent.SetFlags(ActivityFlags.ClearTop | ActivityFlags.NewTask);
 
             return intent;
         }

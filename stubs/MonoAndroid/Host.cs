@@ -154,6 +154,11 @@ namespace Android.Runtime
 				activity.Intent = intent;
 				if (Top != null && Top.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
 					Stack.Remove(Top);
+				// The app's one task, in standard launch mode: ClearTask with NewTask finishes every
+				// activity; ClearTop finishes one of the same class and those above it.
+				var from = intent.Flags.HasFlag(ActivityFlags.NewTask | ActivityFlags.ClearTask) ? 0
+					: intent.Flags.HasFlag(ActivityFlags.ClearTop) ? Stack.FindLastIndex(a => a.GetType() == type) : -1;
+				if (from >= 0) Stack.RemoveRange(from, Stack.Count - from);
 				Stack.Add(activity);
 				activity.PerformCreate();
 			});
