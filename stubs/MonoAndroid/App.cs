@@ -69,13 +69,14 @@ namespace Android.App
 		string _title, _message;
 		readonly List<(string Text, EventHandler<DialogClickEventArgs> Handler, int Which)> _buttons = new List<(string, EventHandler<DialogClickEventArgs>, int)>();
 
-		internal EventHandler<DialogClickEventArgs> Button(string text) =>
-			_buttons.FirstOrDefault(b => string.Equals(b.Text, text, StringComparison.OrdinalIgnoreCase)).Handler;
+		int ButtonIndex(string text) => _buttons.FindIndex(b => string.Equals(b.Text, text, StringComparison.OrdinalIgnoreCase));
+
+		internal bool HasButton(string text) => ButtonIndex(text) >= 0;
 
 		/// <summary>A button dismisses the dialog, then its handler runs.</summary>
 		internal void Press(string text)
 		{
-			var button = _buttons.First(b => string.Equals(b.Text, text, StringComparison.OrdinalIgnoreCase));
+			var button = _buttons[ButtonIndex(text)];
 			Hide();
 			button.Handler?.Invoke(this, new DialogClickEventArgs(button.Which));
 		}

@@ -193,7 +193,7 @@ namespace Android.Runtime
 		/// <summary>Presses a button of the newest dialog that has it.</summary>
 		public void Press(string button)
 		{
-			var dialog = Dialogs.OfType<AlertDialog>().LastOrDefault(d => d.Button(button) != null)
+			var dialog = Dialogs.OfType<AlertDialog>().LastOrDefault(d => d.HasButton(button))
 				?? throw new InvalidOperationException($"no dialog has a {button} button");
 			Run(() => dialog.Press(button));
 		}
