@@ -16,6 +16,7 @@ namespace TorroMex.Rentera.Rc.Core.Manager
     {
         private Content _contentModel = null;
         private SettingsManager _settings;
+        private bool _restoringSeed;
 
         public SettingsManager Settings
         {
@@ -140,9 +141,8 @@ namespace TorroMex.Rentera.Rc.Core.Manager
 
                             var url = ApiHelper.ApiContentUrl();
                             var json = await client.GetStringAsync(url);
-                            // Refresh parses before Save writes. If parsing fails, the model is
-                            // rebuilt from the seed file and Save writes that copy back over the
-                            // file.
+                            // Refresh parses before Save writes. If parsing fails, Refresh throws,
+                            // so the file, the model and the sync time stay as they were.
                             Refresh(json);
                             Save();
 
@@ -166,10 +166,12 @@ namespace TorroMex.Rentera.Rc.Core.Manager
         }
 
         /// <summary>
-        /// An empty json argument means reload from the file.
+        /// An empty json argument means reload from the file. Json passed in that cannot be parsed
+        /// is thrown back to the caller.
         /// </summary>
         public void Refresh(string json = "")
         {
+            bool fromFile = String.IsNullOrEmpty(json);
             try
             {
                 if (String.IsNullOrEmpty(json))
@@ -193,13 +195,23 @@ namespace TorroMex.Rentera.Rc.Core.Manager
             }
             catch(Exception)
             {
+                if (!fromFile) throw;
                 //probably a severe corruption if we got to this point
                 //so restore by copying from seed file
 
-                CopyFromSeed(true);
-                // After the seed copy, this retries by reading the file. If the seed copy cannot
-                // be parsed either, the recursion never ends.
-                Refresh();
+                // The file is read again once after the seed copy; if the seed cannot be read
+                // either, the model stays as it was.
+                if (_restoringSeed) return;
+                _restoringSeed = true;
+                try
+                {
+                    CopyFromSeed(true);
+                    Refresh();
+                }
+                finally
+                {
+                    _restoringSeed = false;
+                }
             }
         }
     }
