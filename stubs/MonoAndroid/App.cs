@@ -31,7 +31,9 @@ namespace Android.App
 
 		protected virtual void OnCreate(OS.Bundle savedInstanceState) { }
 		protected virtual void OnActivityResult(int requestCode, Result resultCode, Content.Intent data) { }
+		protected virtual void OnDestroy() { }
 		internal void PerformCreate() => OnCreate(null);
+		internal void PerformDestroy() => OnDestroy();
 		internal void PerformResult(int requestCode, Result resultCode, Content.Intent data) => OnActivityResult(requestCode, resultCode, data);
 
 		/// <summary>The back key finishes the activity unless a subclass handles it.</summary>
@@ -62,6 +64,7 @@ namespace Android.App
 		public bool IsShowing => AndroidHost.Current.Dialogs.Contains(this);
 		public void Show() => AndroidHost.Current.RunOnMain(() => { if (!IsShowing) AndroidHost.Current.Dialogs.Add(this); });
 		public void Hide() => AndroidHost.Current.RunOnMain(() => AndroidHost.Current.Dialogs.Remove(this));
+		public void Dismiss() => Hide();
 	}
 
 	public class AlertDialog : Dialog
@@ -139,6 +142,7 @@ namespace Android.Content
 		public Func<string, Intent> Answer { get; set; }
 
 		public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
+		public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
 		public Intent PutExtra(string name, string value) { _extras[name] = value; return this; }
 		public Intent PutExtra(string name, int value) { _extras[name] = value; return this; }
 		public string GetStringExtra(string name) => _extras.TryGetValue(name, out var v) ? v as string : null;
@@ -315,7 +319,7 @@ namespace Java.Util
 {
 	public class Locale
 	{
-		/// <summary>The region of the current culture, e.g. "FR" for fr-FR.</summary>
-		public string Country => System.Globalization.CultureInfo.CurrentCulture.Name.Split('-').ElementAtOrDefault(1) ?? "";
+		/// <summary>The language of the current culture, e.g. "fr" for fr-CA.</summary>
+		public string Language => System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
 	}
 }

@@ -153,18 +153,25 @@ namespace Android.Runtime
 				var activity = (Activity)Activator.CreateInstance(type);
 				activity.Intent = intent;
 				if (Top != null && Top.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
-					Stack.Remove(Top);
+					Destroy(Top);
 				// The app's one task, in standard launch mode: ClearTask with NewTask finishes every
 				// activity; ClearTop finishes one of the same class and those above it.
 				var from = intent.Flags.HasFlag(ActivityFlags.NewTask | ActivityFlags.ClearTask) ? 0
 					: intent.Flags.HasFlag(ActivityFlags.ClearTop) ? Stack.FindLastIndex(a => a.GetType() == type) : -1;
-				if (from >= 0) Stack.RemoveRange(from, Stack.Count - from);
+				if (from >= 0) Stack.GetRange(from, Stack.Count - from).ForEach(Destroy);
 				Stack.Add(activity);
 				activity.PerformCreate();
 			});
 		}
 
-		internal void Finish(Activity activity) => RunOnMain(() => Stack.Remove(activity));
+		internal void Finish(Activity activity) => RunOnMain(() => { if (Stack.Contains(activity)) Destroy(activity); });
+
+		/// <summary>Takes the activity off the back stack and destroys it.</summary>
+		void Destroy(Activity activity)
+		{
+			Stack.Remove(activity);
+			activity.PerformDestroy();
+		}
 
 		/// <summary>Answers the open outside screen whose action starts with kind; "cancel" cancels it.</summary>
 		public void Answer(string kind, string answer)
