@@ -45,7 +45,7 @@ namespace TorroMex.Rentera.Rc.Droid.Manager
 
         /// <summary>
         /// Returns false when no Facebook account is stored yet or the Graph lookup gives no id;
-        /// only then are id and name added to the account and saved before the app login.
+        /// only then are id and name set on the account and saved before the app login.
         /// </summary>
         public override async Task<bool> LoginFacebook()
         {
@@ -53,16 +53,12 @@ namespace TorroMex.Rentera.Rc.Droid.Manager
             if (account == null)
                 return false;
 
-            // This blocks on the Graph request, so calling it on the UI thread stalls the screen
-            // until Facebook answers.
-            var fbAccount = QueryFbGraph();
+            var fbAccount = await QueryFbGraph();
             if (!fbAccount.IsValid)
                 return false;
 
-            // Properties.Add throws if the key already exists, so running this twice on the same
-            // stored account fails here.
-            account.Properties.Add("id", fbAccount.Id.ToString(CultureInfo.InvariantCulture));
-            account.Properties.Add("name", fbAccount.Name);
+            account.Properties["id"] = fbAccount.Id.ToString(CultureInfo.InvariantCulture);
+            account.Properties["name"] = fbAccount.Name;
             AccountStore.Create(_context).Save(account, AppSettings.AUTH_FACEBOOK_SERVICE_ID);
             return await LoginToRc();
         }
@@ -185,13 +181,13 @@ namespace TorroMex.Rentera.Rc.Droid.Manager
             return accounts.FirstOrDefault();
         }
 
-        private FacebookSummary QueryFbGraph()
+        private async Task<FacebookSummary> QueryFbGraph()
         {
             Account account = GetDefaultFbAccount();
 
             var req = SocialAuth.Facebook.CreateRequest("GET", new Uri(new Uri(AppSettings.FACEBOOK_BASE_URL), "me"), account);
-            var accountRequest = req.GetResponseAsync();
-            string s = accountRequest.Result.GetResponseText();
+            var accountRequest = await req.GetResponseAsync();
+            string s = accountRequest.GetResponseText();
 
             JObject o = JObject.Parse(s);
             return o["id"] != null ?
@@ -206,9 +202,9 @@ namespace TorroMex.Rentera.Rc.Droid.Manager
 
         public override void CopyFromSeed(bool overrideExisting = false)
         {
-            // Does nothing unless told to override, so an existing local file is never replaced by
-            // accident.
-            if (!overrideExisting) return;
+            // Without override only a missing file is copied, so an existing local file is never
+            // replaced by accident.
+            if (!overrideExisting && File.Exists(ContentPath())) return;
             using (Stream input = _context.Resources.Assets.Open(CHALLENGES_SEED_PATH))
             using (FileStream output = File.Create(ContentPath()))
                 input.CopyTo(output);

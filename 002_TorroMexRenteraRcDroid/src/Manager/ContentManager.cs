@@ -35,7 +35,7 @@ namespace TorroMex.Rentera.Rc.Droid.Manager
 
         public override void CopyFromSeed(bool overrideExisting = false)
         {
-            if (!overrideExisting) return;
+            if (!overrideExisting && File.Exists(ContentPath())) return;
             using (Stream input = _context.Resources.Assets.Open(CONTENT_SEED_PATH))
             using (FileStream output = File.Create(ContentPath()))
                 input.CopyTo(output);

@@ -67,20 +67,20 @@ namespace TorroMex.Rentera.Rc.Droid.Business.Manager
 
         public override void CopyFromSeed(bool overrideExisting = false)
         {
-            if (!overrideExisting) return;
+            if (!overrideExisting && File.Exists(SettingsPath())) return;
             using (Stream input = _context.Resources.Assets.Open(SETTING_SEED_PATH))
             using (FileStream output = File.Create(SettingsPath()))
                 input.CopyTo(output);
         }
 
         /// <summary>
-        /// Sets active app language to system locale  lang=[French,Spanish,German] using the Country prefix. Defaults to English for all other so far.
+        /// Sets active app language to system locale  lang=[French,Spanish,German] using the Language prefix. Defaults to English for all other so far.
         /// </summary>
         public override void SetLanguageToLocale()
         {
-            // This uses the country, not the language, so a Canadian French locale ("CA") gets
-            // English and Switzerland ("CH") gets English too.
-            string l = (R.Resources.System.Configuration.Locale.Country ?? "").ToLowerInvariant();
+            // This uses the language, not the country, so a Canadian French locale ("fr-CA") gets
+            // French.
+            string l = (R.Resources.System.Configuration.Locale.Language ?? "").ToLowerInvariant();
             switch (l.Length < 2 ? l : l.Substring(0, 2))
             {
                 case "fr":
