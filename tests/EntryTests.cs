@@ -38,6 +38,14 @@ namespace TorroMexRenteraRc.Tests
         }
 
         [Fact]
+        public void DownloadedListWithNoChallengeShowsTheCommonError()
+        {
+            using var app = new AppDriver(data => { data["content"]["LastUpdated"] = "2025-06-01T00:00:00"; data["challenges"] = new JArray(); });
+            app.Do("page hybrid:Play");
+            Assert.Equal("Error: Something went wrong, please try again [Close]", app.Dialog);
+        }
+
+        [Fact]
         public void TakenPhotoBecomesAnUprightThumbnailAndAcceptGoesToLegal()
         {
             using var app = new AppDriver();

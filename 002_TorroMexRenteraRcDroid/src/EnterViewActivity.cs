@@ -37,13 +37,22 @@ namespace TorroMex.Rentera.Rc.Droid
 
         /// <summary>
         /// Fire-and-forget load. After the await, InitDialog runs back on the UI context, so it may
-        /// touch views; _challenge stays null until then.
+        /// touch views; _challenge stays null until then. A failed load, or a list with no
+        /// challenge, is reported and shows the common error.
         /// </summary>
         private async void GetLatestChallenge()
         {
-            var data = await _appManager.GetChallengesAsync();
-            _challenge = data.ToLatest();
-            InitDialog();
+            try
+            {
+                var data = await _appManager.GetChallengesAsync();
+                _challenge = data.ToLatest();
+                InitDialog();
+            }
+            catch (Exception ex)
+            {
+                _appManager.LogError(ex);
+                await AppHelper.ShowError(this, _contentManager.Get(Core.Manager.ContentPreselection.ErrorCommon));
+            }
         }
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -191,6 +200,14 @@ namespace TorroMex.Rentera.Rc.Droid
                         matrix.Dispose();
                         matrix = null;
                         break;
+                    // "3" is upside down and "8" turned the other way: 180 or 270 degrees back.
+                    case "3":
+                    case "8":
+                        matrix.PreRotate(orientString == "3" ? 180 : 270);
+                        bitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
+                        matrix.Dispose();
+                        matrix = null;
+                        break;
                     // Any other or missing value copies the bitmap with an identity matrix, so no
                     // rotation is applied.
                     default:
@@ -213,7 +230,8 @@ namespace TorroMex.Rentera.Rc.Droid
             // A cancelled or failed pick hides the loader that the button handler opened.
             if (resultCode != Result.Ok)
             {
-                progressDialog.Hide();
+                // A new instance, made while the outside screen was open, has no loader.
+                progressDialog?.Hide();
                 return;
             }
 
@@ -225,6 +243,14 @@ namespace TorroMex.Rentera.Rc.Droid
 
             data.GetMediaFileExtraAsync(this).ContinueWith(t =>
             {
+                // A failed lookup is reported and hides the loader, with the common error.
+                if (t.IsFaulted)
+                {
+                    _appManager.LogError(t.Exception);
+                    progressDialog.Hide();
+                    AppHelper.ShowError(this, _contentManager.Get(Core.Manager.ContentPreselection.ErrorCommon));
+                    return;
+                }
                 var mediaPath = t.Result.Path;
                 // Picked media (3 and 4) is copied into an upload file; captured media is used at
                 // its own path.
@@ -327,11 +353,6 @@ namespace TorroMex.Rentera.Rc.Droid
         {
             var picker = new MediaPicker(this);
 
-            if (!picker.IsCameraAvailable)
-            {
-                AppHelper.ShowError(this, "No Camera");
-                return;
-            }
             ShowLoader();
 
             try
@@ -355,7 +376,8 @@ namespace TorroMex.Rentera.Rc.Droid
         private void ShowLoader()
         {
             // Opens an indeterminate dialog with an empty title and message; this field is what
-            // the other methods hide.
+            // the other methods hide. The one it held before is dismissed.
+            progressDialog?.Dismiss();
             progressDialog = ProgressDialog.Show(this, "", "", true);
         }
     }
