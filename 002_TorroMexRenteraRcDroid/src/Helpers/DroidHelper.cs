@@ -72,7 +72,7 @@ namespace TorroMex.Rentera.Rc.Droid.Helpers
             int inSampleSize = 1;
 
             // Example: a 4000x3000 file with an 800x600 request is landscape, so 3000 / 600 = 5
-            // and the decode uses 10. A zero width or height divides by zero here.
+            // and the decode uses 5. A zero width or height divides by zero here.
             if (outHeight > height || outWidth > width)
             {
                 inSampleSize = outWidth > outHeight
@@ -81,7 +81,7 @@ namespace TorroMex.Rentera.Rc.Droid.Helpers
             }
 
             // Now we will load the image and have BitmapFactory resize it for us.
-            options.InSampleSize = inSampleSize * 2;
+            options.InSampleSize = inSampleSize;
             options.InJustDecodeBounds = false;
             Bitmap resizedBitmap = BitmapFactory.DecodeFile(fileName, options);
 
@@ -89,7 +89,8 @@ namespace TorroMex.Rentera.Rc.Droid.Helpers
             ExifInterface exif = new ExifInterface(fileName);
 
             // apply EXIF orientation
-            switch (exif.GetAttribute(ExifInterface.TagOrientation))
+            string orientation = exif.GetAttribute(ExifInterface.TagOrientation);
+            switch (orientation)
             {
                 case "1":
                     // image is already oriented correctly
@@ -101,11 +102,16 @@ namespace TorroMex.Rentera.Rc.Droid.Helpers
                     matrix.Dispose();
                     matrix = null;    
                     break;
-                default:
-                    matrix.PreRotate(90);
+                case "3":
+                case "8":
+                    // upside down, or turned the other way: 180 or 270 degrees back
+                    matrix.PreRotate(orientation == "3" ? 180 : 270);
                     resizedBitmap = Bitmap.CreateBitmap(resizedBitmap, 0, 0, resizedBitmap.Width, resizedBitmap.Height, matrix, false);
                     matrix.Dispose();
                     matrix = null;
+                    break;
+                default:
+                    // a missing or other value leaves the image as it is
                     break;
             }
 
