@@ -62,7 +62,7 @@ namespace TorroMex.Rentera.Rc.Droid
             await _contentManager.PullLatestAsync();
             Intent intent = new Intent(this, typeof(ChallengesWebActivity));
             intent.SetFlags(ActivityFlags.ClearTop);
-            intent.SetFlags(ActivityFlags.ClearTask);
+            intent.AddFlags(ActivityFlags.ClearTask | ActivityFlags.NewTask);
 
             StartActivity(intent);
         }

@@ -64,7 +64,13 @@ namespace TorroMex.Rentera.Rc.Droid
         {
             _imgPreview = FindViewById<ImageView>(layoutId);
             // DecodeFile gives null for a missing path, which leaves the preview empty.
-            _imgPreview.SetImageBitmap(BitmapFactory.DecodeFile(_thumbnailMediaPath));
+            _imgPreview.SetImageBitmap(_bitmap = BitmapFactory.DecodeFile(_thumbnailMediaPath));
+        }
+
+        protected override void OnDestroy()
+        {
+            Cleanup();
+            base.OnDestroy();
         }
 
         internal Intent NextScreen(Type activity, bool clear = false)

@@ -229,6 +229,7 @@ namespace TorroMex.Rentera.Rc.Droid
                     {
                         layoutFacebookLoggedIn.Visibility = txtFacebookLogout.Visibility = ViewStates.Gone;
                         txtFacebookLogin.Visibility = ViewStates.Visible;
+                        facebookSpacer.Visibility = ViewStates.Gone;
                     }
                     else
                     {
