@@ -71,7 +71,7 @@ namespace TorroMexRenteraRc.Tests
             finally { AppSettings.CAMERA_VIDEO_UPLOAD_LIMIT = 20; }
             Assert.Equal("Too big: The file can not exceed the -1mb limit [Close]", app.Dialog);
             app.Do("dialog Close");
-            Assert.Equal("EnterViewActivity", app.Screen);
+            Assert.Equal(new[] { "ChallengesWebActivity", "EnterViewActivity" }, app.Host.Stack.Select(a => a.GetType().Name));
         }
 
         [Fact]
