@@ -193,17 +193,12 @@ namespace TorroMex.Rentera.Rc.Droid
                     // "1" keeps the decoded bitmap as is, without making a copy.
                     case "1": break; //none
                     // "6" means the image is stored rotated, so it is turned 90 degrees clockwise
-                    // to stand upright.
+                    // to stand upright; "3" is upside down and "8" turned the other way, so they
+                    // are turned 180 and 270 degrees.
                     case "6": //rotate 90
-                        matrix.PreRotate(90);
-                        bitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
-                        matrix.Dispose();
-                        matrix = null;
-                        break;
-                    // "3" is upside down and "8" turned the other way: 180 or 270 degrees back.
                     case "3":
                     case "8":
-                        matrix.PreRotate(orientString == "3" ? 180 : 270);
+                        matrix.PreRotate(orientString == "6" ? 90 : orientString == "3" ? 180 : 270);
                         bitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, false);
                         matrix.Dispose();
                         matrix = null;

@@ -16,7 +16,7 @@ namespace TorroMex.Rentera.Rc.Core.Manager
     {
         private Content _contentModel = null;
         private SettingsManager _settings;
-        private bool _restoringSeed;
+        private bool _seedRestored;
 
         public SettingsManager Settings
         {
@@ -199,19 +199,12 @@ namespace TorroMex.Rentera.Rc.Core.Manager
                 //probably a severe corruption if we got to this point
                 //so restore by copying from seed file
 
-                // The file is read again once after the seed copy; if the seed cannot be read
-                // either, the model stays as it was.
-                if (_restoringSeed) return;
-                _restoringSeed = true;
-                try
-                {
-                    CopyFromSeed(true);
-                    Refresh();
-                }
-                finally
-                {
-                    _restoringSeed = false;
-                }
+                // The seed is copied and read once; if it cannot be read either, the model stays
+                // as it was.
+                if (_seedRestored) return;
+                _seedRestored = true;
+                CopyFromSeed(true);
+                Refresh();
             }
         }
     }

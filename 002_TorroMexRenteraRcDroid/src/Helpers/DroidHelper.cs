@@ -96,19 +96,14 @@ namespace TorroMex.Rentera.Rc.Droid.Helpers
                     // image is already oriented correctly
                     break;
                 case "6":
-                    // image has been rotated. ROTATE it back to the correct orientation for the show. 
-                    matrix.PreRotate(90);
+                case "3":
+                case "8":
+                    // image has been rotated. ROTATE it back to the correct orientation for the show:
+                    // 90 degrees for "6", 180 when upside down ("3"), 270 when turned the other way ("8").
+                    matrix.PreRotate(orientation == "6" ? 90 : orientation == "3" ? 180 : 270);
                     resizedBitmap = Bitmap.CreateBitmap(resizedBitmap, 0, 0, resizedBitmap.Width, resizedBitmap.Height, matrix, false);
                     matrix.Dispose();
                     matrix = null;    
-                    break;
-                case "3":
-                case "8":
-                    // upside down, or turned the other way: 180 or 270 degrees back
-                    matrix.PreRotate(orientation == "3" ? 180 : 270);
-                    resizedBitmap = Bitmap.CreateBitmap(resizedBitmap, 0, 0, resizedBitmap.Width, resizedBitmap.Height, matrix, false);
-                    matrix.Dispose();
-                    matrix = null;
                     break;
                 default:
                     // a missing or other value leaves the image as it is
