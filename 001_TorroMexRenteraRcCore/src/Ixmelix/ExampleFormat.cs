@@ -13,14 +13,14 @@ namespace TorroMex.Rentera.Rc.Core.Ixmelix
     {
         public Content TestContent()
         {
-            var cnt = new Content();
-            cnt.DefaultLanguage = "English"; // should match one of the laguages below
+            var content = new Content();
+            content.DefaultLanguage = "English"; // should match one of the laguages below
 
             // auto set when synced again
-            cnt.LastUpdated = DateTime.Now.AddDays(-2);
+            content.LastUpdated = DateTime.Now.AddDays(-2);
 
             // sample content
-            cnt.Groups = new List<ContentGroup>() {
+            content.Groups = new List<ContentGroup>() {
 
                 new ContentGroup(){
                     Name = "CHALLENGE", // useful if you want to globally find the strings in content and eg wrap the string with "<b>...</b>"
@@ -39,7 +39,7 @@ namespace TorroMex.Rentera.Rc.Core.Ixmelix
 
             };
 
-            return cnt;
+            return content;
         }
     }
 }

@@ -138,6 +138,6 @@ namespace TorroMex.Rentera.Rc.Core.Manager
         public abstract void CopyFromSeed(Boolean overrideExisting = false);
 
 
-        public abstract string CreateUploadImage(string orignalPath, string filename = "upload-image");
+        public abstract string CreateUploadImage(string originalPath, string filename = "upload-image");
     }
 }

@@ -24,7 +24,7 @@ namespace TorroMex.Rentera.Rc.Core.Manager
             set { _settings = value; }
         }
         public abstract bool HasInternet();
-        public abstract void CopyFromSeed(bool ifExists = false);
+        public abstract void CopyFromSeed(bool overrideExisting = false);
         public abstract string ReadFile();
         public abstract void WriteToFile(string json);
         public abstract string ContentPath();
@@ -74,13 +74,11 @@ namespace TorroMex.Rentera.Rc.Core.Manager
 						lang = phrase.Languages.FirstOrDefault(x => x.Language == _contentModel.DefaultLanguage);
 					}
 
-					var lv = lang; // found the same value
-
 					// An empty value in both languages falls through, so the key comes back
 					// instead of an empty string.
-					if (lv != null && !String.IsNullOrEmpty(lv.Value))
+					if (lang != null && !String.IsNullOrEmpty(lang.Value))
 					{
-						return lv.Value;
+						return lang.Value;
 					}
 				}
 				
@@ -130,10 +128,9 @@ namespace TorroMex.Rentera.Rc.Core.Manager
 
                             var urlSync = ApiHelper.ApiContentSyncUrl(_settings.Config.LastSynced);
                             var syncJson = await client.GetStringAsync(urlSync);
-                            var toSync = syncJson;
                             // Any "true" anywhere in the response, in any case, counts as needing
                             // a sync.
-                            bool needsSync = toSync.ToLower().Contains("true");
+                            bool needsSync = syncJson.ToLower().Contains("true");
                             if (!needsSync)
                             {
                                 return true;

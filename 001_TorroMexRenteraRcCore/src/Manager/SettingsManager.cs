@@ -20,7 +20,7 @@ namespace TorroMex.Rentera.Rc.Core.Manager
 
         public abstract void Refresh();
 
-        public abstract void CopyFromSeed(bool ifExists = false);
+        public abstract void CopyFromSeed(bool overrideExisting = false);
 
         public abstract void SetLanguageToLocale();
 
