@@ -3,8 +3,6 @@ using Android.Content;
 
 namespace TorroMex.Rentera.Rc.Droid.Helpers
 {
-    using Android.Net;
-
     public static class Reachability
     {
         public static bool HasInternetConnection(Android.Content.Context context)

@@ -119,7 +119,7 @@ namespace TorroMex.Rentera.Rc.Droid.Manager
                 var challengeResponse = await GetChallengesAsync();
                 // The entry always goes to the latest challenge from the list, not to challengeId.
                 Challenge challenge = CoreHelper.ToLatest(challengeResponse);
-                bool isVideoChallenge = challenge.Type == "video";
+                bool isVideoChallenge = challenge.Type == ChallengeEntryType.Video;
 
                 // Photo and video entries post to different endpoints, and the type of the latest
                 // challenge picks which one.
@@ -186,16 +186,16 @@ namespace TorroMex.Rentera.Rc.Droid.Manager
             Account account = GetDefaultFbAccount();
 
             var req = SocialAuth.Facebook.CreateRequest("GET", new Uri(new Uri(AppSettings.FACEBOOK_BASE_URL), "me"), account);
-            var accountRequest = await req.GetResponseAsync();
-            string s = accountRequest.GetResponseText();
+            var response = await req.GetResponseAsync();
+            string responseText = response.GetResponseText();
 
-            JObject o = JObject.Parse(s);
-            return o["id"] != null ?
+            JObject graph = JObject.Parse(responseText);
+            return graph["id"] != null ?
                 new FacebookSummary
                     {
-                        Id = long.Parse((string)o["id"]),
-                        Name = (string)o["name"],
-                        AccessToken = (string)o["access_token"]
+                        Id = long.Parse((string)graph["id"]),
+                        Name = (string)graph["name"],
+                        AccessToken = (string)graph["access_token"]
                     }
                 : new FacebookSummary();
         }

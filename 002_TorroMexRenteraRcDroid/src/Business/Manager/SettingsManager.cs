@@ -4,12 +4,11 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 using Android.Content;
+using Android.Content.Res;
 using Mindscape.Raygun4Net;
 using TorroMex.Rentera.Rc.Core.Helpers;
 using TorroMex.Rentera.Rc.Core.Model;
 using Environment = System.Environment;
-using R = Android.Content.Res;
-using S = System.Exception;
 
 #endregion
 
@@ -56,7 +55,7 @@ namespace TorroMex.Rentera.Rc.Droid.Business.Manager
                     Config = config;
                 }
             }
-            catch (S)
+            catch (Exception)
             {
                 //Rollback to seed data
                 CopyFromSeed(true);
@@ -80,8 +79,8 @@ namespace TorroMex.Rentera.Rc.Droid.Business.Manager
         {
             // This uses the language, not the country, so a Canadian French locale ("fr-CA") gets
             // French.
-            string l = (R.Resources.System.Configuration.Locale.Language ?? "").ToLowerInvariant();
-            switch (l.Length < 2 ? l : l.Substring(0, 2))
+            string language = (Resources.System.Configuration.Locale.Language ?? "").ToLowerInvariant();
+            switch (language.Length < 2 ? language : language.Substring(0, 2))
             {
                 case "fr":
                     Config.SelectedLanguage = "French";
