@@ -110,18 +110,18 @@ namespace TorroMex.Rentera.Rc.Droid
 
         private void WireUpMenuItem(int layoutResId, int textResId, string id, string text, Typeface font)
         {
-            var l = FindViewById<LinearLayout>(layoutResId);
-            var t = FindViewById<TextView>(textResId);
+            var layout = FindViewById<LinearLayout>(layoutResId);
+            var label = FindViewById<TextView>(textResId);
 
-            // Arguments are ARGB, so this is half-transparent white.
-            t.SetTextColor(new Color(255, 255, 255, 127));
-            t.SetTypeface(font, TypefaceStyle.Bold);
-            t.SetTextSize(Android.Util.ComplexUnitType.Sp, 20);
-            t.Text = text;
+            // Arguments are RGBA, so this is half-transparent white.
+            label.SetTextColor(new Color(255, 255, 255, 127));
+            label.SetTypeface(font, TypefaceStyle.Bold);
+            label.SetTextSize(Android.Util.ComplexUnitType.Sp, 20);
+            label.Text = text;
 
             // The tag string is the key MenuItemOnClick uses to choose the activity.
-            l.Tag = id;
-            l.Click += MenuItemOnClick;
+            layout.Tag = id;
+            layout.Click += MenuItemOnClick;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace TorroMex.Rentera.Rc.Droid
 		readonly string _webFilename;
 		public WebView _webView;
 		private readonly string _url;
-		External _notify;
+		External _external;
 
 		public BaseActivityWeb(string webFilename, string url = "") : base(Resource.Layout.PageWebView, true)
 		{
@@ -30,8 +30,8 @@ namespace TorroMex.Rentera.Rc.Droid
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
-			_notify = new External(this);
-			_notify.GotHybrid += GotHybrid;
+			_external = new External(this);
+			_external.GotHybrid += GotHybrid;
 
 			_webView = FindViewById<WebView>(Resource.Id.WebView);
 			_webView.SetWebChromeClient(new WebChromeClient());
@@ -40,9 +40,9 @@ namespace TorroMex.Rentera.Rc.Droid
 			// The second call replaces the first, so the plugin state ends up OnDemand.
 			_webView.Settings.SetPluginState(WebSettings.PluginState.OnDemand);
 			_webView.Settings.JavaScriptEnabled = true;
-			// Page scripts reach _notify under the name "External"; renaming it breaks every page
+			// Page scripts reach _external under the name "External"; renaming it breaks every page
 			// that calls it.
-			_webView.AddJavascriptInterface(_notify, "External");
+			_webView.AddJavascriptInterface(_external, "External");
 
 			if (string.IsNullOrEmpty(_url))
 			{

@@ -63,14 +63,14 @@ namespace TorroMex.Rentera.Rc.Droid
             return true;
         }
 
-        async void CastVote(int voteId)
+        async void CastVote(int entryId)
         {
-            var complete = await _appManager.Vote(voteId);
+            var complete = await _appManager.Vote(entryId);
             // The page's voteCast function receives the result as a lowercase boolean literal.
             InjectScript(string.Format("voteCast({0});", complete.ToLowerBoolean()));
         }
 
-        void LoginToVote(int voteId)
+        void LoginToVote(int entryId)
         {
             // Attached before the sign-in screen starts so its completion is caught, and removed
             // when it runs so that a later sign-in does not vote again.
@@ -89,7 +89,7 @@ namespace TorroMex.Rentera.Rc.Droid
                             var valid = await _appManager.LoginFacebook();
 
                             if (valid)
-                                CastVote(voteId);
+                                CastVote(entryId);
 
                             else
                                 await AppHelper.ShowError(this, "Failed to login, sorry");

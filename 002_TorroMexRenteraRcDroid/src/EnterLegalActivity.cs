@@ -20,7 +20,7 @@ namespace TorroMex.Rentera.Rc.Droid
 
 		internal override void InitDialog()
 		{
-			var type = Typeface.CreateFromAsset(ApplicationContext.Assets, AppFonts.BaseFont);
+			var font = Typeface.CreateFromAsset(ApplicationContext.Assets, AppFonts.BaseFont);
 			// Content texts may contain HTML, so it is stripped before display.
 			var legalText = _contentManager.Get("TEXT", "LEGAL", "Cordial village and settled she ability law herself.Cordial village and settled she ability law herself.Cordial village and settled she ability law herself.Cordial village and settled she ability law herself.Cordial village and settled she ability law herself. Finished why bringing but sir bachelor unpacked any thoughts. Unpleasing unsatiable particular inquietude did nor sir. Get his declared appetite distance his together now families. Friends am himself at on norland it viewing. Suspected elsewhere you belonging continued commanded she.  Cordial village and settled she ability law herself. Finished why bringing but sir bachelor unpacked any thoughts. Unpleasing unsatiable particular inquietude did nor sir. Get his declared appetite distance his together now families. Friends am himself at on norland it viewing. Suspected elsewhere you belonging continued commanded she.  Cordial village and settled she ability law herself. Finished why bringing but sir bachelor unpacked any thoughts. Unpleasing unsatiable particular inquietude did nor sir. Get his declared appetite distance his together now families. Friends am himself at on norland it viewing. Suspected elsewhere you belonging continued commanded she.   ");
 			// The button text comes from the CHALLENGE-ENTRY group while the body comes from
@@ -35,17 +35,17 @@ namespace TorroMex.Rentera.Rc.Droid
 			var btnTextView = FindViewById<TextView>(Resource.Id.ButtonLoginText);
 			var btn = FindViewById<LinearLayout>(Resource.Id.ButtonLogin);
 			btn.InitButton(btnTextView, btnText, OnEntrySubmit);
-			btnTextView.SetTypeface(type, TypefaceStyle.Normal);
+			btnTextView.SetTypeface(font, TypefaceStyle.Normal);
 		}
 		void OnEntrySubmit(object sender, System.EventArgs eventArgs)
 		{
 			// FbAccountSummary is read when the button is pressed, so a sign-in finished earlier
 			// lets the user skip the sign-in screen.
-			var nextMenu = _appManager.FbAccountSummary().IsValid
+			var nextScreen = _appManager.FbAccountSummary().IsValid
 				? NextScreen(typeof(EnterUploadActivity))
 				: NextScreen(typeof(EnterAuthActivity));
 
-			StartActivity(nextMenu);
+			StartActivity(nextScreen);
 		}
 	}
 }

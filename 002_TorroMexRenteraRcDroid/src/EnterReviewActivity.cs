@@ -22,7 +22,7 @@ namespace TorroMex.Rentera.Rc.Droid
 
 		internal override void InitDialog()
 		{
-			var type = Typeface.CreateFromAsset(ApplicationContext.Assets, AppFonts.BaseFont);
+			var font = Typeface.CreateFromAsset(ApplicationContext.Assets, AppFonts.BaseFont);
 			var reviewText = _contentManager.Get("REVIEW-HEADING", "CHALLENGE-ENTRY", "DO YOU LIKE YOUR PICTURE").ToUpper();
 			var relativeContent = FindViewById<RelativeLayout>(Resource.Id.RelativeContent);
 			relativeContent.SetBackgroundColor(AppColours.ViewBackground);
@@ -38,7 +38,7 @@ namespace TorroMex.Rentera.Rc.Droid
 			submitButton.SetImageResource(Resource.Drawable.button_check);
 			cancelButton.SetImageResource(Resource.Drawable.button_cancel);
 
-			headerText.SetTypeface(type, TypefaceStyle.Normal);
+			headerText.SetTypeface(font, TypefaceStyle.Normal);
 			submitButton.Click += OnEntrySubmit;
 			cancelButton.Click += OnEntryCancel;
 		}

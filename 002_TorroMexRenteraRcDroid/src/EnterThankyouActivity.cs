@@ -24,7 +24,7 @@ namespace TorroMex.Rentera.Rc.Droid
 
 		internal override void InitDialog()
 		{
-			var type = Typeface.CreateFromAsset(ApplicationContext.Assets, AppFonts.BaseFont);
+			var font = Typeface.CreateFromAsset(ApplicationContext.Assets, AppFonts.BaseFont);
 			// Texts are forced to upper case, so content entries may come in any case.
 			var thankyou = _contentManager.Get("THANKYOU-HEADING", API_GROUP_NAME, "THANK YOU").ToUpper();
 			var subthankyou = _contentManager.Get("THANKYOU-SUBHEADING", API_GROUP_NAME, "FOR YOUR SUBMISSION!").ToUpper();
@@ -50,9 +50,9 @@ namespace TorroMex.Rentera.Rc.Droid
 			// The button text view is fetched first because InitButton needs it to set the label
 			// and click handler.
 			btn.InitButton(btnTextView, btnText, OnEntryFinished);
-			btnTextView.SetTypeface(type, TypefaceStyle.Normal);
-			headerText.SetTypeface(type, TypefaceStyle.Normal);
-			subheader.SetTypeface(type, TypefaceStyle.Normal);
+			btnTextView.SetTypeface(font, TypefaceStyle.Normal);
+			headerText.SetTypeface(font, TypefaceStyle.Normal);
+			subheader.SetTypeface(font, TypefaceStyle.Normal);
 		}
 		/// <summary>
 		/// The true flag on NextScreen is passed for this hop and also for upload to thank-you, but

@@ -38,7 +38,7 @@ namespace TorroMex.Rentera.Rc.Droid
 		}
 		internal override void InitDialog()
 		{
-			var type = Typeface.CreateFromAsset(ApplicationContext.Assets, AppFonts.BaseFont);
+			var font = Typeface.CreateFromAsset(ApplicationContext.Assets, AppFonts.BaseFont);
 			var uploading = _contentManager.Get("UPLOAD-IMAGE", API_GROUP_NAME, "UPLOADING YOUR IMAGE");
 			var uploadingVid = _contentManager.Get("UPLOAD-VIDEO", API_GROUP_NAME, "UPLOADING YOUR VIDEO");
 			var btnText = _contentManager.Get("CANCEL-UPLOAD", API_GROUP_NAME, "CANCEL UPLOAD").ToUpper();
@@ -55,14 +55,14 @@ namespace TorroMex.Rentera.Rc.Droid
 			var btnTextView = FindViewById<TextView>(Resource.Id.ButtonLoginText);
 			var btn = FindViewById<LinearLayout>(Resource.Id.ButtonLogin);
 			btn.InitButton(btnTextView, btnText, OnEntryCancel);
-			btnTextView.SetTypeface(type, TypefaceStyle.Normal);
-			headerText.SetTypeface(type, TypefaceStyle.Normal);
+			btnTextView.SetTypeface(font, TypefaceStyle.Normal);
+			headerText.SetTypeface(font, TypefaceStyle.Normal);
 
 
 			// One pulse animation is shared by the badge and the header so they pulse together.
-			var aplha = AnimationUtils.LoadAnimation(this, Resource.Animation.Animation_Pulse);
-			logoBadge.StartAnimation(aplha);
-			headerText.StartAnimation(aplha);
+			var pulse = AnimationUtils.LoadAnimation(this, Resource.Animation.Animation_Pulse);
+			logoBadge.StartAnimation(pulse);
+			headerText.StartAnimation(pulse);
 		}
 		/// <summary>
 		/// async void: errors from the upload are not seen by any caller.
@@ -72,10 +72,10 @@ namespace TorroMex.Rentera.Rc.Droid
 			_uploadCancellationToken = new CancellationTokenSource();
 			// Falls back to "entry " plus the current time in invariant format when the challenge
 			// has no FACEBOOK text.
-			var entryMessage = $"{_contentManager.Get("FACEBOOK", $"CHALLENGE.{_challenge.Id}", $"entry {DateTime.Now.ToString(CultureInfo.InvariantCulture)}")}";
-			var entryId = await _appManager.UploadChallengeEntryAsync(_challenge.Id, _mediaPath, entryMessage, _uploadCancellationToken.Token);
+			var entryMessage = _contentManager.Get("FACEBOOK", $"CHALLENGE.{_challenge.Id}", $"entry {DateTime.Now.ToString(CultureInfo.InvariantCulture)}");
+			var uploadResult = await _appManager.UploadChallengeEntryAsync(_challenge.Id, _mediaPath, entryMessage, _uploadCancellationToken.Token);
 
-			switch (entryId)
+			switch (uploadResult)
 			{
 				// 0 shows an error and then goes back to the root screen; 1 goes on to the
 				// thank-you screen.
@@ -89,7 +89,7 @@ namespace TorroMex.Rentera.Rc.Droid
 			}
 			// Any result below 1, including 0, goes back to the root; results above 1 match no
 			// branch and leave the screen open.
-			if (entryId < 1)
+			if (uploadResult < 1)
 				PopToRoot();
 		}
 		void OnEntryCancel(object sender, System.EventArgs eventArgs)

@@ -96,7 +96,7 @@ namespace TorroMex.Rentera.Rc.Droid
             var text = _contentManager.Get("TEXT", contentIdentifier, defaultText);
             // Only a challenge type of exactly "video" gets the video label; every other type gets
             // the picture label.
-            var hButtonText = _challenge.Type == "video" ? videoBtn : pictureBtn;
+            var captureBtn = _challenge.Type == Core.Model.ChallengeEntryType.Video ? videoBtn : pictureBtn;
 
 
             var challengeTitleNew = FindViewById<TextView>(Resource.Id.lbl_title);
@@ -127,13 +127,13 @@ namespace TorroMex.Rentera.Rc.Droid
             var icon2 = FindViewById<ImageView>(Resource.Id.icon2);
             icon1.SetImageResource(Resource.Drawable.camera_orange);
             icon2.SetImageResource(Resource.Drawable.upload_icon);
-            var b1 = FindViewById<LinearLayout>(Resource.Id.btnPicture);
-            var b2 = FindViewById<LinearLayout>(Resource.Id.btnLibrary);
+            var btnPicture = FindViewById<LinearLayout>(Resource.Id.btnPicture);
+            var btnLibrary = FindViewById<LinearLayout>(Resource.Id.btnLibrary);
 
             // The first button captures new media and the second picks existing media; each
             // handler chooses the photo or video flavour itself.
-            DroidHelper.InitButton(b1, btn1Txt, hButtonText, OnOpenCamera);
-            DroidHelper.InitButton(b2, btn2Txt, libraryBtn, OnOpenPicker);
+            DroidHelper.InitButton(btnPicture, btn1Txt, captureBtn, OnOpenCamera);
+            DroidHelper.InitButton(btnLibrary, btn2Txt, libraryBtn, OnOpenPicker);
 
             btn1Txt.SetTypeface(regular, TypefaceStyle.Normal);
             btn2Txt.SetTypeface(regular, TypefaceStyle.Normal);
@@ -184,10 +184,10 @@ namespace TorroMex.Rentera.Rc.Droid
                 var bitmap = BitmapFactory.DecodeFile(fileName, options);
 
                 var matrix = new Matrix();
-                var exfInterface = new ExifInterface(fileName);
+                var exifInterface = new ExifInterface(fileName);
                 // The EXIF orientation is read from the file, because the decoded bitmap ignores
                 // it.
-                string orientString = exfInterface.GetAttribute(ExifInterface.TagOrientation);
+                string orientString = exifInterface.GetAttribute(ExifInterface.TagOrientation);
                 switch (orientString)
                 {
                     // "1" keeps the decoded bitmap as is, without making a copy.
@@ -320,7 +320,7 @@ namespace TorroMex.Rentera.Rc.Droid
             {
                 ShowLoader();
                 // Only an "image" challenge uses the photo UI; any other type records video.
-                if (_challenge.Type == "image")
+                if (_challenge.Type == Core.Model.ChallengeEntryType.Image)
                 {
                     StartActivityForResult(picker.GetTakePhotoUI(new StoreCameraMediaOptions
                     {
@@ -352,7 +352,7 @@ namespace TorroMex.Rentera.Rc.Droid
 
             try
             {
-                if (_challenge.Type == "image")
+                if (_challenge.Type == Core.Model.ChallengeEntryType.Image)
                 {
                     StartActivityForResult(picker.GetPickPhotoUI(), 3);
                 }

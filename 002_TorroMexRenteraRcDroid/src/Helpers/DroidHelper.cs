@@ -46,16 +46,16 @@ namespace TorroMex.Rentera.Rc.Droid.Helpers
             {
                 return null;
             }
-            string[] tar = request.AbsoluteUri.Split('?');
-            HybridData urlUtility = new HybridData
+            string[] parts = request.AbsoluteUri.Split('?');
+            HybridData hybridData = new HybridData
             {
-                Method = tar[0].Replace(AppSettings.URL_SCHEME_HYBRID, "")
+                Method = parts[0].Replace(AppSettings.URL_SCHEME_HYBRID, "")
             };
-            if (tar.Length > 1)
+            if (parts.Length > 1)
             {
-                urlUtility.Parameters = HttpUtility.ParseQueryString(tar[1]);
+                hybridData.Parameters = HttpUtility.ParseQueryString(parts[1]);
             }
-            return urlUtility;
+            return hybridData;
         }
 
         public static Bitmap LoadAndResizeBitmap(this string fileName, int width, int height)
