@@ -74,10 +74,8 @@ namespace TorroMex.Rentera.Rc.Droid
         {
             // Attached before the sign-in screen starts so its completion is caught, and removed
             // when it runs so that a later sign-in does not vote again.
-            EventHandler<AuthenticatorCompletedEventArgs> completed = null;
-            completed = async (sender, eventArgs) =>
+            SocialAuth.OnNextAuthCompleted(async (sender, eventArgs) =>
                     {
-                        SocialAuth.FacebookAuth.Completed -= completed;
                         // A cancelled or failed authentication does nothing; only an authenticated
                         // account is saved and then checked.
                         if (eventArgs.IsAuthenticated)
@@ -94,8 +92,7 @@ namespace TorroMex.Rentera.Rc.Droid
                             else
                                 await AppHelper.ShowError(this, "Failed to login, sorry");
                         }
-                    };
-            SocialAuth.FacebookAuth.Completed += completed;
+                    });
 
             StartActivity(SocialAuth.FacebookAuth.GetUI(this));
         }

@@ -40,10 +40,8 @@ namespace TorroMex.Rentera.Rc.Droid
 
 			// Added to the shared FacebookAuth on each tap of the badge, and removed when it runs,
 			// so the badge can be tapped again after a cancelled sign-in.
-			EventHandler<AuthenticatorCompletedEventArgs> completed = null;
-			completed = async (sender, eventArgs) =>
+			EventHandler<AuthenticatorCompletedEventArgs> completed = async (sender, eventArgs) =>
 			{
-				SocialAuth.FacebookAuth.Completed -= completed;
 				if (eventArgs.IsAuthenticated)
 				{
 					// The account is stored under the service id before LoginFacebook runs.
@@ -63,7 +61,7 @@ namespace TorroMex.Rentera.Rc.Droid
 
 			logoBadge.Click += (sender, args) =>
 			{
-				SocialAuth.FacebookAuth.Completed += completed;
+				SocialAuth.OnNextAuthCompleted(completed);
 				StartActivity(SocialAuth.FacebookAuth.GetUI(this));
 			};
 		}

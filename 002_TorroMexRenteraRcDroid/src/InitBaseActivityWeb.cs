@@ -165,9 +165,7 @@ namespace TorroMex.Rentera.Rc.Droid
 		{
 			// Added for this sign-in only: the handler removes itself when it runs, so a later
 			// sign-in does not share again.
-			EventHandler<AuthenticatorCompletedEventArgs> completed = null;
-			completed = async (sender, eventArgs) => {
-				SocialAuth.FacebookAuth.Completed -= completed;
+			SocialAuth.OnNextAuthCompleted(async (sender, eventArgs) => {
 				if (eventArgs.IsAuthenticated) {
 					var accountStore = AccountStore.Create (this);
 					// The account is stored under the Facebook service id before LoginFacebook
@@ -180,8 +178,7 @@ namespace TorroMex.Rentera.Rc.Droid
 					}
 					await AppHelper.ShowError (this, "Failed to login, sorry");
 				}
-			};
-			SocialAuth.FacebookAuth.Completed += completed;
+			});
 
 			StartActivity (SocialAuth.FacebookAuth.GetUI (this));
 		}

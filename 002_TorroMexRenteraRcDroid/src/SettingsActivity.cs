@@ -183,10 +183,8 @@ namespace TorroMex.Rentera.Rc.Droid
             txtFacebookLogin.Click += delegate(object sender, System.EventArgs args) {
                 // Only an authenticated result changes anything; a cancelled or failed auth leaves
                 // the screen as it was. The handler removes itself, so it serves this sign-in only.
-                System.EventHandler<AuthenticatorCompletedEventArgs> completed = null;
-                completed = async (sender2, eventArgs2) =>
+                SocialAuth.OnNextAuthCompleted(async (sender2, eventArgs2) =>
                 {
-                    SocialAuth.FacebookAuth.Completed -= completed;
                     if (eventArgs2.IsAuthenticated)
                     {
                         // The account is stored under the Facebook service id before LoginFacebook
@@ -209,8 +207,7 @@ namespace TorroMex.Rentera.Rc.Droid
                             await AppHelper.ShowError(this, tFailedToLogin);
                         }
                     }
-                };
-                SocialAuth.FacebookAuth.Completed += completed;
+                });
 
                 // The auth UI is launched after the Completed handler is attached, so the result
                 // is not missed.

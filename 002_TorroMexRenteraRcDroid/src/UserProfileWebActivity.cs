@@ -58,10 +58,8 @@ namespace TorroMex.Rentera.Rc.Droid
             {
                 // Subscribed before the sign-in screen starts so its result is caught, and
                 // removed when it runs. Cancelled or failed authentication does nothing.
-                EventHandler<AuthenticatorCompletedEventArgs> completed = null;
-                completed = async (sender, eventArgs) =>
+                SocialAuth.OnNextAuthCompleted(async (sender, eventArgs) =>
                     {
-                        SocialAuth.FacebookAuth.Completed -= completed;
                         if (eventArgs.IsAuthenticated)
                         {
                             //create account
@@ -77,8 +75,7 @@ namespace TorroMex.Rentera.Rc.Droid
                             else
                                 await AppHelper.ShowError(this, _contentManager.Get(ContentPreselection.ErrorCommon, "Failed to login"));
                         }
-                    };
-                SocialAuth.FacebookAuth.Completed += completed;
+                    });
 
                 // Sign-in opens on top of this screen as a separate activity.
                 StartActivity(SocialAuth.FacebookAuth.GetUI(this));

@@ -171,7 +171,7 @@ namespace TorroMex.Rentera.Rc.Core.Manager
             bool fromFile = String.IsNullOrEmpty(json);
             try
             {
-                if (String.IsNullOrEmpty(json))
+                if (fromFile)
                 {
                     json = ReadFile();
                 }

@@ -24,5 +24,20 @@ namespace TorroMex.Rentera.Rc.Droid.Services
             new Uri("https://m.facebook.com/dialog/oauth/"),
             new Uri(AppSettings.FACEBOOK_REDIRECT_URL)
             );
+
+        /// <summary>
+        /// Runs the handler on FacebookAuth's next completion only, so a later sign-in does not run
+        /// it again.
+        /// </summary>
+        public static void OnNextAuthCompleted(EventHandler<AuthenticatorCompletedEventArgs> handler)
+        {
+            EventHandler<AuthenticatorCompletedEventArgs> once = null;
+            once = (sender, eventArgs) =>
+            {
+                FacebookAuth.Completed -= once;
+                handler(sender, eventArgs);
+            };
+            FacebookAuth.Completed += once;
+        }
     }
 }
